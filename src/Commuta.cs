@@ -1,0 +1,126 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+/// <summary>
+/// Mode button that unlocks after five matches. When picked, it hides the other modes and eases the
+/// balloon to the centre of the screen.
+/// </summary>
+public class Commuta : MonoBehaviour 
+{
+   public GameObject palloncino;
+   public GameObject scoppia;
+   public GameObject timeattack;
+   public GameObject semaforo;
+   public GameObject memory;
+   private Vector3 centro;
+   private Vector3 posizione;
+   public GameObject bloccato;
+   public GameObject catenaccio;
+   public bool alcentro;
+   public Button polaroid1;
+   public Button polaroid3;
+   public Button polaroid4;
+   public Button polaroid5;
+   private int animazione;
+	// Use this for initialization
+	void Start () 
+	{
+      // An unset "partite" count reads as 0, so the mode stays locked and neither wobbles nor
+      // loses its padlock.
+      if(PlayerPrefs.GetInt("partite")>=5)
+      {
+         StartCoroutine("ruotaSinistra");
+         catenaccio.SetActive(false);
+      }
+      posizione=transform.position;
+      // The centre target keeps the balloon's x and uses half the screen height.
+      centro=new Vector3(palloncino.transform.position.x,Screen.height/2,0f);
+      alcentro=false;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	   if(alcentro==true)
+      {
+         palloncino.transform.position=Vector3.Lerp(palloncino.transform.position,centro,0.05f);
+      }
+	}
+   public void commuta()
+   {
+      // The same five-match rule as in Start is checked again on every click.
+      if(PlayerPrefs.GetInt("partite")>=5)
+      {
+         polaroid1.interactable=false;
+         polaroid3.interactable=false;
+         polaroid4.interactable=false;
+         polaroid5.interactable=false;
+         GetComponent<Animation>().Play();
+         timeattack.SetActive(false);
+         scoppia.SetActive(false);
+         semaforo.SetActive(false);
+         memory.SetActive(false);
+         // The button disables itself so a second click cannot replay the pick. Annulla re-enables
+         // it.
+         GetComponent<Button>().interactable=false;
+         GetComponent<AudioSource>().Play();
+         alcentro=true;
+         GetComponent<Animation>().Play();
+      }
+      else
+      {
+         // While locked, the padlock message shows for 1.5 seconds and the other buttons are
+         // blocked for that time.
+         StartCoroutine("Bloccato");
+      }
+   }
+   IEnumerator ruotaDestra()
+   {
+      if(transform.rotation.z>= posizione.z + 0.02f)
+      {
+         // After three swings the button rests 2 seconds before wobbling again.
+         if(animazione==3)
+         {
+            yield return new WaitForSeconds(2f);
+            animazione=0;
+         }
+         yield return StartCoroutine("ruotaSinistra");
+         yield return null;
+      }
+      transform.Rotate(new Vector3(0f,0f,1.5f));
+      yield return new WaitForSeconds(0.02f);
+      yield return StartCoroutine("ruotaDestra");
+   }
+
+   IEnumerator ruotaSinistra()
+   {
+      if(transform.rotation.z<= posizione.z - 0.02f)
+      {
+         animazione++;
+         yield return StartCoroutine("ruotaDestra");
+         yield return null;
+      }
+      transform.Rotate(new Vector3(0f,0f,-1.5f));
+      yield return new WaitForSeconds(0.02f);
+      yield return StartCoroutine("ruotaSinistra");
+   }
+
+   IEnumerator Bloccato()
+   {
+      polaroid1.interactable=false;
+      polaroid3.interactable=false;
+      polaroid4.interactable=false;
+      polaroid5.interactable=false;
+      GetComponent<Button>().interactable=false;
+      bloccato.SetActive(true);
+      yield return new WaitForSeconds(1.5f);
+      bloccato.SetActive(false);
+      polaroid1.interactable=true;
+      polaroid3.interactable=true;
+      polaroid4.interactable=true;
+      polaroid5.interactable=true;
+      GetComponent<Button>().interactable=true;
+   } 
+
+}
