@@ -11,6 +11,7 @@ public static partial class Scene
     {
         Host.AddScene("Lingue", Lingue);
         Host.AddScene("Menu", Menu);
+        Host.AddScene("Scoppia", Scoppia);
         Host.AddScene("Memory", () => Crea("Classifica").AddComponent<ClassificaMemory>());
     }
 

@@ -18,8 +18,9 @@ public class EsciPausa : MonoBehaviour {
 
 	public void Esci()
 	{
-		// Loading a scene does not reset Time.timeScale, so if the game was paused it stays paused
-		// there.
+		// Loading a scene does not reset Time.timeScale, so it goes back to 1 here, or after a pause
+		// or a lost match the menu would stay frozen.
+		Time.timeScale = 1;
 		SceneManager.LoadScene ("Menu");
 	}
 }

@@ -104,6 +104,7 @@ public class MenuTest : Prova
     }
 
     [Theory]
+    [InlineData("Scoppia", 0.25f)]
     [InlineData("Memory", 0.2f)]
     public void VaiToglieBannerEMusicaEApreLaModalita(string modo, float attesa)
     {
