@@ -12,6 +12,7 @@ public static partial class Scene
         Host.AddScene("Lingue", Lingue);
         Host.AddScene("Menu", Menu);
         Host.AddScene("Scoppia", Scoppia);
+        Host.AddScene("Commuta", Commuta);
         Host.AddScene("Memory", () => Crea("Classifica").AddComponent<ClassificaMemory>());
     }
 
