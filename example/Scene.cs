@@ -13,6 +13,7 @@ public static partial class Scene
         Host.AddScene("Menu", Menu);
         Host.AddScene("Scoppia", Scoppia);
         Host.AddScene("Commuta", Commuta);
+        Host.AddScene("TimeAttack", TimeAttack);
         Host.AddScene("Memory", () => Crea("Classifica").AddComponent<ClassificaMemory>());
     }
 
