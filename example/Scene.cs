@@ -14,6 +14,7 @@ public static partial class Scene
         Host.AddScene("Scoppia", Scoppia);
         Host.AddScene("Commuta", Commuta);
         Host.AddScene("TimeAttack", TimeAttack);
+        Host.AddScene("Semaforo", Semaforo);
         Host.AddScene("Memory", () => Crea("Classifica").AddComponent<ClassificaMemory>());
     }
 

@@ -107,6 +107,7 @@ public class MenuTest : Prova
     [InlineData("Scoppia", 0.25f)]
     [InlineData("Commuta", 0.2f)]
     [InlineData("TimeAttack", 0.2f)]
+    [InlineData("Semaforo", 0.2f)]
     [InlineData("Memory", 0.2f)]
     public void VaiToglieBannerEMusicaEApreLaModalita(string modo, float attesa)
     {
