@@ -140,3 +140,24 @@ public class MenuTest : Prova
         Assert.Equal(2, Volte("banner ad shown"));
     }
 }
+
+public class CollegamentiTest : Prova
+{
+    [Theory]
+    [InlineData("Lingue")]
+    [InlineData("Menu")]
+    [InlineData("Scoppia")]
+    [InlineData("Commuta")]
+    [InlineData("TimeAttack")]
+    [InlineData("Semaforo")]
+    [InlineData("Memory")]
+    public void OgniCampoPubblicoECollegato(string scena)
+    {
+        Avvia(scena, ("lingua", 1));
+        Host.Frame();
+        var vuoti = Host.Objects().SelectMany(o => o.GetComponent<MonoBehaviour>() is MonoBehaviour s
+                ? s.GetType().GetFields().Where(c => !c.FieldType.IsValueType && c.GetValue(s) == null).Select(c => s.GetType().Name + "." + c.Name)
+                : new string[0]);
+        Assert.Empty(vuoti);
+    }
+}
