@@ -19,6 +19,18 @@ public static partial class Scene
         telecamera.AddComponent<Camera>();
     }
 
+    /// <summary>The camera and the sounds of the popping modes; the music plays from the start.</summary>
+    static (AudioSource musica, AudioSource perso) Suoni()
+    {
+        Telecamera();
+        var musica = Suono(Crea("Musica"));
+        musica.Play();
+        var perso = Suono(Crea("Perso"));
+        Suono(Crea("Scoppio"));
+        Suono(Crea("Blink"));
+        return (musica, perso);
+    }
+
     static GameObject Palloncino<T>(string nome) where T : MonoBehaviour, new()
     {
         var palloncino = Crea(nome);

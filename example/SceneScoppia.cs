@@ -6,12 +6,7 @@ public static partial class Scene
 {
     static void Scoppia()
     {
-        Telecamera();
-        var musica = Suono(Crea("Musica"));
-        musica.Play();
-        var perso = Suono(Crea("Perso"));
-        Suono(Crea("Scoppio"));
-        Suono(Crea("Blink"));
+        var (musica, perso) = Suoni();
         var palloncini = new GameObject[6];
         for (int i = 0; i < 6; i++) palloncini[i] = Palloncino<PallonciniCheVolano>("Palloncino" + (i + 1));
         EffettoScoppio();

@@ -6,12 +6,7 @@ public static partial class Scene
 {
     static void Semaforo()
     {
-        Telecamera();
-        var musica = Suono(Crea("Musica"));
-        musica.Play();
-        var perso = Suono(Crea("Perso"));
-        Suono(Crea("Scoppio"));
-        Suono(Crea("Blink"));
+        var (musica, perso) = Suoni();
         var semaforo = Crea("Semaforo", 0, 3.5f);
         semaforo.AddComponent<SpriteRenderer>();
         Imposta(semaforo.AddComponent<Semaforo>(), "immagini", new[] { Immagine("Luce0"), Immagine("Luce1"), Immagine("Luce2") });

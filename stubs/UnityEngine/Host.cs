@@ -32,8 +32,6 @@ namespace UnityEngine
         /// <summary>Every active, live object, in creation order.</summary>
         public static List<GameObject> Objects() => Engine.objects.Where(o => o.activeInHierarchy && o.Alive).ToList();
 
-        public static bool HasScene(string name) => Engine.scenes.ContainsKey(name);
-
         public static void Frame(float seconds = 1 / 60f) => Engine.Frame(seconds);
 
         /// <summary>A touch seen in the next frame; a Began touch also presses the mouse button there.</summary>
