@@ -135,32 +135,27 @@ public static partial class Scene
             switch (i)
             {
                 case 0:
-                    Bottone<Scoppia>(polaroid[i], "scoppia");
-                    ModoMenu<Scoppia>(polaroid[i], out script[i]);
+                    script[i] = ModoMenu<Scoppia>(polaroid[i], "scoppia");
                     polaroid[i].AddComponent<Text>();
                     polaroid[i].AddComponent<TestoPolaroid1>();
                     Vai<VaiScoppa>(vai, "vaiScoppia", transizione);
                     break;
                 case 1:
-                    Bottone<Commuta>(polaroid[i], "commuta");
-                    ModoMenu<Commuta>(polaroid[i], out script[i]);
+                    script[i] = ModoMenu<Commuta>(polaroid[i], "commuta");
                     palloncino[i].AddComponent<Text>();
                     palloncino[i].AddComponent<TestoCommuta>();
                     Vai<VaiCommuta>(vai, "vaiCommuta", transizione);
                     break;
                 case 2:
-                    Bottone<TimeAttack>(polaroid[i], "timeattack");
-                    ModoMenu<TimeAttack>(polaroid[i], out script[i]);
+                    script[i] = ModoMenu<TimeAttack>(polaroid[i], "timeattack");
                     Vai<VaiTimeAttack>(vai, "vaiTimeAttack", transizione);
                     break;
                 case 3:
-                    Bottone<SemaforoModalità>(polaroid[i], "semaforomodalità");
-                    ModoMenu<SemaforoModalità>(polaroid[i], out script[i]);
+                    script[i] = ModoMenu<SemaforoModalità>(polaroid[i], "semaforomodalità");
                     Vai<VaiSemaforo>(vai, "vaiSemaforo", transizione);
                     break;
                 default:
-                    Bottone<MemoryModalita>(polaroid[i], "memoryomodalità");
-                    ModoMenu<MemoryModalita>(polaroid[i], out script[i]);
+                    script[i] = ModoMenu<MemoryModalita>(polaroid[i], "memoryomodalità");
                     palloncino[i].AddComponent<Text>();
                     palloncino[i].AddComponent<TestoMemory>();
                     Vai<VaiMemory>(vai, "vaiMemory", transizione);
@@ -192,11 +187,13 @@ public static partial class Scene
                 }
     }
 
-    static void ModoMenu<T>(GameObject polaroid, out MonoBehaviour script) where T : MonoBehaviour, new()
+    /// <summary>A mode's polaroid: Button, Animation, AudioSource and the mode's script.</summary>
+    static MonoBehaviour ModoMenu<T>(GameObject polaroid, string metodo) where T : MonoBehaviour, new()
     {
+        Bottone<T>(polaroid, metodo);
         polaroid.AddComponent<Animation>();
         Suono(polaroid);
-        script = polaroid.AddComponent<T>();
+        return polaroid.AddComponent<T>();
     }
 
     static void Vai<T>(GameObject vai, string metodo, GameObject transizione) where T : MonoBehaviour, new()

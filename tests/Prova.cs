@@ -53,4 +53,5 @@ public abstract class Prova : IDisposable
     protected static GameObject O(string nome) => GameObject.Find(nome);
     protected static string Testo(string nome) => O(nome).GetComponent<Text>().text;
     protected static Button B(string nome) => O(nome).GetComponent<Button>();
+    protected static GameObject[] Palloncini() => Host.Objects().Where(o => o.name.StartsWith("Palloncino")).ToArray();
 }

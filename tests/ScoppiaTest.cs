@@ -4,8 +4,6 @@ using Xunit;
 
 public class ScoppiaTest : Prova
 {
-    static GameObject[] Palloncini() => Host.Objects().Where(o => o.name.StartsWith("Palloncino")).ToArray();
-
     static int ScoppiaTutti()
     {
         var palloncini = Palloncini();

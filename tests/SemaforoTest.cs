@@ -5,8 +5,6 @@ using Xunit;
 
 public class SemaforoTest : Prova
 {
-    static GameObject[] Palloncini() => Host.Objects().Where(o => o.name.StartsWith("Palloncino")).ToArray();
-
     /// <summary>The balloon that the lit light asks for: light 0 Palloncino1, 1 Palloncino4, 2 Palloncino5.</summary>
     static string Acceso() => "Palloncino" + "145"[O("Semaforo").GetComponent<SpriteRenderer>().sprite.name[4] - '0'] + "Semaforo(Clone)";
 
