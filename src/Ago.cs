@@ -30,12 +30,12 @@ public class Ago : MonoBehaviour {
 
 	IEnumerator spostasu()
 	{
-		// At the top it hands over to the downward loop; each hand-off nests one coroutine inside
-		// the other rather than replacing it.
+		// At the top it hands over to the downward loop; each hand-off starts the other coroutine
+		// and ends this one.
 		if (transform.position.y >= 4) 
 		{
-			yield return StartCoroutine("spostagiu");
-			yield return null;
+			StartCoroutine("spostagiu");
+			yield break;
 		}
 
 		// Eases 5% of the remaining distance toward y 4.10 each physics step, so it passes y 4 but
@@ -43,21 +43,21 @@ public class Ago : MonoBehaviour {
 		transform.position = Vector3.Lerp(transform.position, posizionesu, 0.05f);
 
 		yield return new WaitForFixedUpdate ();
-		yield return StartCoroutine ("spostasu");
+		StartCoroutine ("spostasu");
 	}
 
 	IEnumerator spostagiu()
 	{
 		if (transform.position.y <= 3.87) 
 		{
-			yield return StartCoroutine("spostasu");
-			yield return null;
+			StartCoroutine("spostasu");
+			yield break;
 		}
 					
 		// Steps down a fixed 0.025 units per physics step.
 		transform.Translate (new Vector3 (0, -0.025f, 0));
 		yield return new WaitForFixedUpdate ();
-		yield return StartCoroutine ("spostagiu");
+		StartCoroutine ("spostagiu");
 	}
 
 

@@ -85,12 +85,12 @@ public class Commuta : MonoBehaviour
             yield return new WaitForSeconds(2f);
             animazione=0;
          }
-         yield return StartCoroutine("ruotaSinistra");
-         yield return null;
+         StartCoroutine("ruotaSinistra");
+         yield break;
       }
       transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra");
+      StartCoroutine("ruotaDestra");
    }
 
    IEnumerator ruotaSinistra()
@@ -98,12 +98,12 @@ public class Commuta : MonoBehaviour
       if(transform.rotation.z<= posizione.z - 0.02f)
       {
          animazione++;
-         yield return StartCoroutine("ruotaDestra");
-         yield return null;
+         StartCoroutine("ruotaDestra");
+         yield break;
       }
       transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra");
+      StartCoroutine("ruotaSinistra");
    }
 
    IEnumerator Bloccato()

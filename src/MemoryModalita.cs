@@ -58,6 +58,7 @@ public class MemoryModalita : MonoBehaviour
          GetComponent<Animation>().Play();
          commuta.SetActive(false);
          scoppia.SetActive(false);
+         timeattack.SetActive(false);
          semaforo.SetActive(false);
          // The button disables itself so a second click cannot replay the pick. Annulla re-enables
          // it.
@@ -84,12 +85,12 @@ public class MemoryModalita : MonoBehaviour
             yield return new WaitForSeconds(2f);
             animazione=0;
          }
-         yield return StartCoroutine("ruotaSinistra");
-         yield return null;
+         StartCoroutine("ruotaSinistra");
+         yield break;
       }
       transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra");
+      StartCoroutine("ruotaDestra");
    }
    IEnumerator ruotaSinistra()
    {
@@ -97,12 +98,12 @@ public class MemoryModalita : MonoBehaviour
       {
          // Counts one swing each time the left limit is reached.
          animazione++;
-         yield return StartCoroutine("ruotaDestra");
-         yield return null;
+         StartCoroutine("ruotaDestra");
+         yield break;
       }
       transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra");
+      StartCoroutine("ruotaSinistra");
    }
    IEnumerator Bloccato()
    {

@@ -46,21 +46,21 @@ public class PallonciniCheVolano : MonoBehaviour {
 	IEnumerator spostaDestra () {
 		// Sway steps are 0.5 per 0.02 s and turn back at 0.1 either side of the starting rotation.
 		if (transform.rotation.z >= rotazione.z + 0.1f) {
-			yield return StartCoroutine ("spostaSinistra");
-			yield return null;
+			StartCoroutine ("spostaSinistra");
+			yield break;
 		}
 		transform.Rotate (new Vector3 (0, 0, 0.5f));
 		yield return new WaitForSeconds (0.02f);
-		yield return StartCoroutine ("spostaDestra");
+		StartCoroutine ("spostaDestra");
 	}
 
 	IEnumerator spostaSinistra () {
 		if (transform.rotation.z <= rotazione.z - 0.1f) {
-			yield return StartCoroutine ("spostaDestra");
-			yield return null;
+			StartCoroutine ("spostaDestra");
+			yield break;
 		}
 		transform.Rotate (new Vector3 (0, 0, -0.5f));
 		yield return new WaitForSeconds (0.02f);
-		yield return StartCoroutine ("spostaSinistra");
+		StartCoroutine ("spostaSinistra");
 	}
 }

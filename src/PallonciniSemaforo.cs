@@ -42,24 +42,24 @@ public class PallonciniSemaforo : MonoBehaviour {
     }
     /// <summary>
     /// Sways the balloon by 1.5° steps every 0.02 s. rotation.z is a quaternion component, not
-    /// degrees. Each step starts a nested coroutine rather than looping.
+    /// degrees. Each step starts the next coroutine and ends.
     /// </summary>
     IEnumerator ruotaDestra() {
         if(transform.rotation.z >= posizione.z + 0.02f) {
-            yield return StartCoroutine("ruotaSinistra");
-            yield return null;
+            StartCoroutine("ruotaSinistra");
+            yield break;
         }
         transform.Rotate(new Vector3(0, 0, 1.5f));
         yield return new WaitForSeconds(0.02f);
-        yield return StartCoroutine("ruotaDestra");
+        StartCoroutine("ruotaDestra");
     }
     IEnumerator ruotaSinistra() {
         if(transform.rotation.z <= posizione.z - 0.02f) {
-            yield return StartCoroutine("ruotaDestra");
-            yield return null;
+            StartCoroutine("ruotaDestra");
+            yield break;
         }
         transform.Rotate(new Vector3(0, 0, -1.5f));
         yield return new WaitForSeconds(0.02f);
-        yield return StartCoroutine("ruotaSinistra");
+        StartCoroutine("ruotaSinistra");
     }
 }

@@ -65,12 +65,12 @@ public class Scoppia : MonoBehaviour
          // Unlike the other modes, this one counts swings at the right limit and rests at the left
          // one.
          animazione++;
-         yield return StartCoroutine("ruotaSinistra");
-         yield return null;
+         StartCoroutine("ruotaSinistra");
+         yield break;
       }
       transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra");
+      StartCoroutine("ruotaDestra");
    }
 
    IEnumerator ruotaSinistra()
@@ -83,11 +83,11 @@ public class Scoppia : MonoBehaviour
             yield return new WaitForSeconds(2f);
             animazione=0;
          }
-         yield return StartCoroutine("ruotaDestra");
-         yield return null;
+         StartCoroutine("ruotaDestra");
+         yield break;
       }
       transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra");
+      StartCoroutine("ruotaSinistra");
    }
 }

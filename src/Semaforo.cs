@@ -27,23 +27,23 @@ public class Semaforo : MonoBehaviour {
         // Swings within ±0.05 of the starting quaternion z, drifting 0.003 units sideways with
         // each step.
         if(transform.rotation.z >= rotazione.z + 0.05f) {
-            yield return StartCoroutine("ruotaSinistra");
-            yield return null;
+            StartCoroutine("ruotaSinistra");
+            yield break;
         }
         transform.Rotate(new Vector3(0, 0, 0.2f));
         transform.Translate(new Vector3(0.003f, 0, 0));
         yield return new WaitForSeconds(0.02f);
-        yield return StartCoroutine("ruotaDestra");
+        StartCoroutine("ruotaDestra");
     }
     IEnumerator ruotaSinistra() {
         if(transform.rotation.z <= rotazione.z - 0.05f) {
-            yield return StartCoroutine("ruotaDestra");
-            yield return null;
+            StartCoroutine("ruotaDestra");
+            yield break;
         }
         transform.Rotate(new Vector3(0, 0, -0.2f));
         transform.Translate(new Vector3(-0.003f, 0, 0));
         yield return new WaitForSeconds(0.02f);
-        yield return StartCoroutine("ruotaSinistra");
+        StartCoroutine("ruotaSinistra");
     }
     public void Cambia() {
         // The colour can come up the same again, since all three values are redrawn.

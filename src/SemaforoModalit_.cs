@@ -55,6 +55,7 @@ public class SemaforoModalità : MonoBehaviour {
 			GetComponent<Animation> ().Play ();
 			commuta.SetActive (false);
 			scoppia.SetActive (false);
+			timeattack.SetActive (false);
 			memory.SetActive (false);
 			GetComponent<Button> ().interactable = false;
 			GetComponent<AudioSource> ().Play ();
@@ -77,23 +78,23 @@ public class SemaforoModalità : MonoBehaviour {
 				yield return new WaitForSeconds (2f);
 				animazione = 0;
 			}
-			yield return StartCoroutine ("ruotaSinistra");
-			yield return null;
+			StartCoroutine ("ruotaSinistra");
+			yield break;
 		}
 		transform.Rotate (new Vector3 (0, 0, 1.5f));
 		yield return new WaitForSeconds (0.02f);
-		yield return StartCoroutine ("ruotaDestra");
+		StartCoroutine ("ruotaDestra");
 	}
 
 	IEnumerator ruotaSinistra () {
 		if (transform.rotation.z <= posizione.z - 0.02f) {
 			animazione++;
-			yield return StartCoroutine ("ruotaDestra");
-			yield return null;
+			StartCoroutine ("ruotaDestra");
+			yield break;
 		}
 		transform.Rotate (new Vector3 (0, 0, -1.5f));
 		yield return new WaitForSeconds (0.02f);
-		yield return StartCoroutine ("ruotaSinistra");
+		StartCoroutine ("ruotaSinistra");
 	}
 
 	/// <summary>

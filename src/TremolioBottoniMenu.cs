@@ -33,6 +33,8 @@ public class TremolioBottoniMenu : MonoBehaviour
       posizione0=bottone[0].transform.position;
       posizione1=bottone[1].transform.position;
       posizione2=bottone[2].transform.position;
+      posizione3=bottone[3].transform.position;
+      posizione4=bottone[4].transform.position;
       rotazione0=bottone[0].transform.rotation;
       rotazione1=bottone[1].transform.rotation;
       rotazione2=bottone[2].transform.rotation;
@@ -81,16 +83,16 @@ public class TremolioBottoniMenu : MonoBehaviour
             yield return new WaitForSeconds(5f);
             animazione0=0;
          }
-         // Each hand-over nests a new coroutine inside the running one, so the chain keeps going
+         // Each hand-over starts the next coroutine and ends this one, so the wobble keeps going
          // for as long as the object is active.
-         yield return StartCoroutine("ruotaSinistra1");
-         yield return null;
+         StartCoroutine("ruotaSinistra1");
+         yield break;
       }
       // At 1.5 degrees per 0.02 second step the turn is about 75 degrees per second at most, since
       // a slow frame stretches each wait.
       bottone[0].transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra1");
+      StartCoroutine("ruotaDestra1");
       
    }
 
@@ -101,12 +103,12 @@ public class TremolioBottoniMenu : MonoBehaviour
       if(bottone[0].transform.rotation.z<= posizione0.z - 0.01f)
       {
          animazione0++;
-         yield return StartCoroutine("ruotaDestra1");
-         yield return null;
+         StartCoroutine("ruotaDestra1");
+         yield break;
       }
       bottone[0].transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra1");
+      StartCoroutine("ruotaSinistra1");
    }
 
    /// <summary>
@@ -123,12 +125,12 @@ public class TremolioBottoniMenu : MonoBehaviour
             yield return new WaitForSeconds(5f);
             animazione1=0;
          }
-         yield return StartCoroutine("ruotaSinistra2");
-         yield return null;
+         StartCoroutine("ruotaSinistra2");
+         yield break;
       }
       bottone[1].transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra2");
+      StartCoroutine("ruotaDestra2");
       
    }
 
@@ -137,12 +139,12 @@ public class TremolioBottoniMenu : MonoBehaviour
       if(bottone[1].transform.rotation.z<= posizione1.z - 0.01f)
       {
          animazione1++;
-         yield return StartCoroutine("ruotaDestra2");
-         yield return null;
+         StartCoroutine("ruotaDestra2");
+         yield break;
       }
       bottone[1].transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra2");
+      StartCoroutine("ruotaSinistra2");
    }
 
    
@@ -160,12 +162,12 @@ public class TremolioBottoniMenu : MonoBehaviour
             yield return new WaitForSeconds(5f);
             animazione2=0;
          }
-         yield return StartCoroutine("ruotaSinistra3");
-         yield return null;
+         StartCoroutine("ruotaSinistra3");
+         yield break;
       }
       bottone[2].transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra3");
+      StartCoroutine("ruotaDestra3");
       
    }
 
@@ -174,12 +176,12 @@ public class TremolioBottoniMenu : MonoBehaviour
       if(bottone[2].transform.rotation.z<= posizione2.z - 0.01f)
       {
          animazione2++;
-         yield return StartCoroutine("ruotaDestra3");
-         yield return null;
+         StartCoroutine("ruotaDestra3");
+         yield break;
       }
       bottone[2].transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra3");
+      StartCoroutine("ruotaSinistra3");
    }
 
    /// <summary>
@@ -196,12 +198,12 @@ public class TremolioBottoniMenu : MonoBehaviour
             yield return new WaitForSeconds(5f);
             animazione3=0;
          }
-         yield return StartCoroutine("ruotaSinistra4");
-         yield return null;
+         StartCoroutine("ruotaSinistra4");
+         yield break;
       }
       bottone[3].transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra4");
+      StartCoroutine("ruotaDestra4");
       
    }
 
@@ -210,12 +212,12 @@ public class TremolioBottoniMenu : MonoBehaviour
       if(bottone[3].transform.rotation.z<= posizione3.z - 0.01f)
       {
          animazione3++;
-         yield return StartCoroutine("ruotaDestra4");
-         yield return null;
+         StartCoroutine("ruotaDestra4");
+         yield break;
       }
       bottone[3].transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra4");
+      StartCoroutine("ruotaSinistra4");
    }
 
    /// <summary>
@@ -232,12 +234,12 @@ public class TremolioBottoniMenu : MonoBehaviour
             yield return new WaitForSeconds(5f);
             animazione4=0;
          }
-         yield return StartCoroutine("ruotaSinistra5");
-         yield return null;
+         StartCoroutine("ruotaSinistra5");
+         yield break;
       }
       bottone[4].transform.Rotate(new Vector3(0f,0f,1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaDestra5");
+      StartCoroutine("ruotaDestra5");
       
    }
 
@@ -246,11 +248,11 @@ public class TremolioBottoniMenu : MonoBehaviour
       if(bottone[4].transform.rotation.z<= posizione4.z - 0.01f)
       {
          animazione4++;
-         yield return StartCoroutine("ruotaDestra5");
-         yield return null;
+         StartCoroutine("ruotaDestra5");
+         yield break;
       }
       bottone[4].transform.Rotate(new Vector3(0f,0f,-1.5f));
       yield return new WaitForSeconds(0.02f);
-      yield return StartCoroutine("ruotaSinistra5");
+      StartCoroutine("ruotaSinistra5");
    }
 }

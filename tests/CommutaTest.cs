@@ -86,7 +86,9 @@ public class CommutaTest : Prova
         Assert.True(sgonfio.x < -2 && sgonfio.y > 4);
         Assert.Contains("leaderboard: LEADERBOARD_ID", Uscita);
         Assert.False(O("Punteggio1"));
-        Esegui("wait 10");
+        long memoria = Memoria();
+        Esegui("wait 600");
+        Assert.True(Memoria() - memoria < 1_000_000);
         Assert.Equal("Round: 1", Testo("Livello"));
         Assert.Equal("Punti=" + punti, Testo("Record"));
     }

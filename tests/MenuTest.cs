@@ -52,7 +52,7 @@ public class MenuTest : Prova
     [Fact]
     public void UnMinutoDiMenuConIBottoniCheTremano()
     {
-        Avvia("Menu");
+        Avvia("Menu", ("partite", 20));
         var rotazioni = Enumerable.Range(0, 600).Select(_ =>
         {
             Esegui("wait 0.1");
@@ -61,6 +61,9 @@ public class MenuTest : Prova
         Assert.Contains(rotazioni, z => z > 0);
         Assert.Contains(rotazioni, z => z < 0);
         Assert.All(rotazioni, z => Assert.InRange(z, -0.02f, 0.02f));
+        long memoria = Memoria();
+        Esegui("wait 600");
+        Assert.True(Memoria() - memoria < 1_000_000);
     }
 
     [Theory]

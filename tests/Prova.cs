@@ -50,6 +50,9 @@ public abstract class Prova : IDisposable
     /// <summary>How many times the line was printed.</summary>
     protected int Volte(string riga) => Uscita.Split(Environment.NewLine).Count(r => r == riga);
 
+    /// <summary>Bytes held after a full collection: a scene that stays open must not keep growing.</summary>
+    protected static long Memoria() => GC.GetTotalMemory(true);
+
     protected static GameObject O(string nome) => GameObject.Find(nome);
     protected static string Testo(string nome) => O(nome).GetComponent<Text>().text;
     protected static Button B(string nome) => O(nome).GetComponent<Button>();
