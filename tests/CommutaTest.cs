@@ -131,9 +131,6 @@ public class CommutaTest : Prova
         Assert.Equal(Scala("Pallone2"), Scala("Pallone1"));
         Esegui("key escape", "wait 0.3");
         Assert.Contains("sound resumed: SuonoInGame", Uscita);
-        Esegui("tap Pausa", "wait 0.3", "tap RigiocaPausa", "wait 0.3");
-        Assert.Equal(2, Volte("scene: Commuta"));
-        Esegui("tap Rigioca", "wait 0.5");
-        Assert.Equal(3, Volte("scene: Commuta"));
+        RigiocaDueVolte("Commuta");
     }
 }

@@ -50,6 +50,15 @@ public abstract class Prova : IDisposable
     /// <summary>How many times the line was printed.</summary>
     protected int Volte(string riga) => Uscita.Split(Environment.NewLine).Count(r => r == riga);
 
+    /// <summary>Replays from the pause menu, then from the replay button: the scene loads twice more.</summary>
+    protected void RigiocaDueVolte(string scena)
+    {
+        Esegui("tap Pausa", "wait 0.3", "tap RigiocaPausa", "wait 0.3");
+        Assert.Equal(2, Volte("scene: " + scena));
+        Esegui("tap Rigioca", "wait 0.5");
+        Assert.Equal(3, Volte("scene: " + scena));
+    }
+
     /// <summary>Bytes held after a full collection: a scene that stays open must not keep growing.</summary>
     protected static long Memoria() => GC.GetTotalMemory(true);
 

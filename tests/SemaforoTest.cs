@@ -85,9 +85,6 @@ public class SemaforoTest : Prova
         Assert.Equal(0, Volte("sound: Scoppio"));
         Esegui("key escape", "wait 2.5");
         Assert.Contains("sound resumed: Musica", Uscita);
-        Esegui("tap Pausa", "wait 0.3", "tap RigiocaPausa", "wait 0.3");
-        Assert.Equal(2, Volte("scene: Semaforo"));
-        Esegui("tap Rigioca", "wait 0.5");
-        Assert.Equal(3, Volte("scene: Semaforo"));
+        RigiocaDueVolte("Semaforo");
     }
 }

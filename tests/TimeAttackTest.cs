@@ -72,9 +72,6 @@ public class TimeAttackTest : Prova
         Esegui("tap Continua", "wait 0.3", "tap 540 900");
         Assert.Contains("sound resumed: Musica", Uscita);
         Assert.Equal("%1", Testo("Percentuale"));
-        Esegui("tap Pausa", "wait 0.3", "tap RigiocaPausa", "wait 0.3");
-        Assert.Equal(2, Volte("scene: TimeAttack"));
-        Esegui("tap Rigioca", "wait 0.5");
-        Assert.Equal(3, Volte("scene: TimeAttack"));
+        RigiocaDueVolte("TimeAttack");
     }
 }
