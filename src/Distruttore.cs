@@ -42,7 +42,7 @@ public class Distruttore : MonoBehaviour {
 		else if (partite == 25)
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_25_GAMES_ID", 100.0f, (bool success) => {});
 		if (col.gameObject.tag == "Player") {
-			Social.ReportScore ((long)Punteggi.GetComponent<Punteggi>().punti, "YOUR_LEADERBOARD_ID", (bool success) => {});
+			Social.ReportScore (Punteggi.GetComponent<Punteggi>().punti, "YOUR_LEADERBOARD_ID", (bool success) => {});
 			SuonoInGame.Stop ();
 			perso.Play ();
 			// An interstitial shows every third game, e.g. games 3, 6 and 9.

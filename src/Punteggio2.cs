@@ -74,7 +74,7 @@ public class Punteggio2 : MonoBehaviour {
 
                 ultimo = (int)(pallone2.transform.localScale.x * 10f);
                 moltiplicatore = 1;
-                MoltiplicatoreSu2.GetComponent<AudioSource>().pitch = 1f;
+                MoltiplicatoreSu2.pitch = 1f;
 
             }
 
