@@ -307,8 +307,7 @@ public class ApparizioniSemaforo : MonoBehaviour {
         rigioca.interactable = false;
         pausa.interactable = false;
         // An interstitial is shown every third game, for example after games 3, 6 and 9.
-        int resto = partite % 3;
-        if (resto == 0) {
+        if (partite % 3 == 0) {
             interstitial.GetComponent<Interstitial>().mostra();
         }
     }

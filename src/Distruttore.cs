@@ -46,8 +46,7 @@ public class Distruttore : MonoBehaviour {
 			SuonoInGame.Stop ();
 			perso.Play ();
 			// An interstitial shows every third game, e.g. games 3, 6 and 9.
-			int calcolo = partite % 3;
-			if(calcolo == 0)
+			if(partite % 3 == 0)
 				interstitial.GetComponent<Interstitial>().mostra();
 			// Zero time scale stops balloon movement, spawn timing and taps until it is set back
 			// to 1.

@@ -143,8 +143,7 @@ public class Giocatore1 : MonoBehaviour
 
 			// An ad is requested every third game; with 6 games counted the ad shows, with 7 it
 			// does not.
-			int ciao=partite%3;
-			if (ciao == 0)
+			if (partite%3 == 0)
 				interstitial.GetComponent<Interstitial> ().mostra ();
 
 		}
@@ -196,8 +195,7 @@ public class Giocatore1 : MonoBehaviour
 
 		pausa.interactable = false;
 
-		int ciao=partite%3;
-		if (ciao == 0)
+		if (partite%3 == 0)
 			interstitial.GetComponent<Interstitial> ().mostra ();
 
 	}

@@ -125,8 +125,7 @@ public class Giocatore2 : MonoBehaviour
 
 			Scorreggia.Play ();
 			// An ad every third game counted.
-			int ciao=partite%3;
-			if (ciao == 0)
+			if (partite%3 == 0)
 				interstitial.GetComponent<Interstitial> ().mostra ();
 		}
 
@@ -174,8 +173,7 @@ public class Giocatore2 : MonoBehaviour
 
 		pausa.interactable = false;
 
-		int ciao=partite%3;
-		if (ciao == 0)
+		if (partite%3 == 0)
 			interstitial.GetComponent<Interstitial> ().mostra ();
 	}
 

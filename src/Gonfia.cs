@@ -63,8 +63,7 @@ public class Gonfia : MonoBehaviour {
                         musica.Stop();
                         Destroy(gameObject);
                         // An interstitial is shown every third game.
-                        int resto = partite % 3;
-                        if (resto == 0) {
+                        if (partite % 3 == 0) {
                             interstitial.GetComponent<Interstitial>().mostra();
                         }
                     }
